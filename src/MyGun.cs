@@ -40,6 +40,7 @@ public class MyGun : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		EditorInput();
 	}
 
 	void EditorInput(){
