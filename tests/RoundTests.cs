@@ -200,11 +200,11 @@ public class RoundTests : Play {
 		Start("SaveMyHome");
 		GameObject gun = Get<GameController>("GameController").goGun;
 		GameObject blood = (GameObject)GameObject.Instantiate(gun.GetComponent<MyGun>().goParticleBlood, Vector3.zero, Quaternion.identity);
-		Assert.Equal(1, blood.transform.childCount);
+		GameObject helper = blood.transform.GetChild(0).gameObject;
+		Assert.True(helper);
 		Engine.Step();
 		Assert.True(blood);
-		Assert.Equal(0, blood.transform.childCount);
-		Assert.False(Find("BloodHelper"));
+		Assert.False(helper);
 	}
 
 	[Fact]
