@@ -70,7 +70,7 @@ public class GameController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Health is clamped to 0 before the slider updates, so it never shows a negative value.
-		if(myPlayerHealth<=0){
+		if(myPlayerHealth<=0 && !isGameOver){
 			myPlayerHealth=0;
 			UpdateHealth();
 			isGameOver=true;

@@ -8,12 +8,12 @@ public class HT_Score : MonoBehaviour {
     // Use this for initialization
     void Start () {
         score = 0;
-        UpdateScore();
+        scoreText.text = "SCORE:\n" + score;
     }
     
     void UpdateScore()
     {
-        // Start also calls this, so the first display shows scoreValue, not 0.
+        // Adds one award and shows the new total.
         score += scoreValue;
         scoreText.text = "SCORE:\n" + score;
     }

@@ -89,8 +89,9 @@ public class MyGun : MonoBehaviour {
 				score += scoreValue;
 				UpdateScore();
 				
-				// The half-second delay lets the blood and sound play; the enemy is still tagged
-				// until then.
+				// The half-second delay lets the blood and sound play; the enemy's collider is off
+				// until then, so a second shot does not hit it again.
+				screenRayHit.collider.enabled = false;
 				Destroy(screenRayHit.collider.gameObject,0.5f);
 			}else{
 				Debug.Log(screenRayHit.collider.gameObject.name);

@@ -1,5 +1,5 @@
-// Stand-in for the AdMob Android plug-in (an ad service, not rebuilt): it prints when the banner appears
-// or goes and when an interstitial is shown; an interstitial is ready once requested, until it is shown.
+// Stand-in for the AdMob Android plug-in (an ad service, not rebuilt): it prints each banner it creates,
+// when the banner goes and when an interstitial is shown; an interstitial is ready once requested, until it is shown.
 using System;
 
 public enum AdMobAndroidAd { smartBanner }
@@ -10,8 +10,7 @@ public static class AdMobAndroid {
 	internal static bool banner, ready;
 
 	public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPlacement placement) {
-		if (!banner)
-			Console.WriteLine("ad: banner shown");
+		Console.WriteLine("ad: banner shown");
 		banner = true;
 	}
 

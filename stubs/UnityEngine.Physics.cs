@@ -46,6 +46,7 @@ namespace UnityEngine {
 
 	public class Collider : Component {
 		public Vector3 size = Vector3.one;
+		public bool enabled = true;
 
 		internal bool Overlaps(Vector3 at, Collider other) {
 			Vector3 d = at - other.transform.position;
@@ -57,11 +58,12 @@ namespace UnityEngine {
 	}
 
 	public class CharacterController : Collider {
-		// Moves unless the move would overlap another collider, and tells the mover's scripts of each one it touches.
+		// A disabled controller stays; else it moves unless the move would overlap another enabled collider, and tells
+		// the mover's scripts of each one it touches.
 		public void Move(Vector3 motion) {
 			Vector3 to = transform.position + motion;
-			bool blocked = false;
-			foreach (Collider other in Engine.All<Collider>().Where(c => c != this && Overlaps(to, c)).ToArray()) {
+			bool blocked = !enabled;
+			foreach (Collider other in Engine.All<Collider>().Where(c => enabled && c.enabled && c != this && Overlaps(to, c)).ToArray()) {
 				blocked = true;
 				Engine.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other });
 			}
@@ -82,7 +84,7 @@ namespace UnityEngine {
 		// The nearest box along the ray; a box that holds the ray's start is not hit.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity) {
 			hitInfo = new RaycastHit();
-			foreach (Collider c in Engine.All<Collider>()) {
+			foreach (Collider c in Engine.All<Collider>().Where(c => c.enabled)) {
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				for (int i = 0; i < 3; i++) {
 					float o = ray.origin[i] - c.transform.position[i], d = ray.direction[i], half = c.size[i] / 2;

@@ -79,6 +79,8 @@ public class RoundTests : Play {
 		Assert.Equal("Blood(Clone)", spider.transform.GetChild(0).name);
 		Assert.Equal("SCORE:\n10", Get<Text>("ScoreText").text);
 		Assert.Equal(10, PlayerPrefs.GetInt("CURRENTSCORE"));
+		Run("tap ShootButton");
+		Assert.Equal(10, PlayerPrefs.GetInt("CURRENTSCORE"));
 		Run("wait 0.5");
 		Assert.False(spider);
 		PlayerPrefs.SetInt("Sound", 0);
@@ -105,7 +107,7 @@ public class RoundTests : Play {
 		Assert.False(Find("LookControl"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Spider"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Zombie"));
-		Printed(true, "ad: banner shown");
+		Assert.Equal(2, printed.ToString().Split("ad: banner shown").Length);
 		Printed(true, "ad: interstitial shown");
 	}
 

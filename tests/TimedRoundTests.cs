@@ -30,7 +30,7 @@ public class TimedRoundTests : Play {
 		Start("TimedRound");
 		Assert.Equal("", Get<GUIText>("ScoreText").text);
 		Run("click StartButton");
-		Assert.Equal("SCORE:\n10", Get<GUIText>("ScoreText").text);
+		Assert.Equal("SCORE:\n0", Get<GUIText>("ScoreText").text);
 	}
 
 	[Fact]
