@@ -61,9 +61,11 @@ namespace UnityEngine {
 		// A disabled controller stays; else it moves unless the move would overlap another enabled collider, and tells
 		// the mover's scripts of each one it touches.
 		public void Move(Vector3 motion) {
+			if (!enabled)
+				return;
 			Vector3 to = transform.position + motion;
-			bool blocked = !enabled;
-			foreach (Collider other in Engine.All<Collider>().Where(c => enabled && c.enabled && c != this && Overlaps(to, c)).ToArray()) {
+			bool blocked = false;
+			foreach (Collider other in Engine.All<Collider>().Where(c => c.enabled && c != this && Overlaps(to, c)).ToArray()) {
 				blocked = true;
 				Engine.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other });
 			}
