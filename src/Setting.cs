@@ -10,9 +10,6 @@ public class Setting : MonoBehaviour {
     public Texture2D texChecked;
     public Texture2D texUnchecked;
     public GameObject goAudio;
-    public Setting() {
-    }
-    // Method signature: private void Start()
     private void Start() {
         // Missing keys default to 1, so on a first run both sound and music start checked and the
         // music plays.
@@ -27,7 +24,6 @@ public class Setting : MonoBehaviour {
         SetCheckbox();
     }
 
-    // Method signature: private void SetCheckbox()
     private void SetCheckbox() {
         // Only the values 0 and 1 are handled; any other stored value leaves the texture and
         // playback untouched.
@@ -46,7 +42,6 @@ public class Setting : MonoBehaviour {
         }
     }
 
-    // Method signature: private void Update()
     private void Update() {
         // While paused the music is neither stopped nor restarted, so toggling "Music" takes
         // effect only after unpausing.

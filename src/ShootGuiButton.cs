@@ -8,16 +8,12 @@ public class ShootGuiButton : MonoBehaviour {
     public GameObject myGun;
     private MyGun myGunScript;
     public Animator anim;
-    public ShootGuiButton() {
-    }
-    // Method signature: private void Start()
     private void Start() {
         // Requires myGun to carry a MyGun component; Update calls Shoot on it without a null
         // check.
         myGunScript = myGun.GetComponent<MyGun>();
     }
 
-    // Method signature: private void Update()
     private void Update() {
         if (!PausePlay.paused && Input.touches.Length > 0) {
             for (int i = 0; i < Input.touchCount; i++) {

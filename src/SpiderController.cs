@@ -11,9 +11,6 @@ public class SpiderController : MonoBehaviour {
     private int lockDamage;
     public int damageValue;
     public SpiderController.SpiderStages spiderStages;
-    public SpiderController() {
-    }
-    // Method signature: private void Start()
     private void Start() {
         // Requires an object named "GameController" with a GameController component in the scene.
         gameController = GameObject.Find("GameController").GetComponent<GameController>();
@@ -22,7 +19,6 @@ public class SpiderController : MonoBehaviour {
         SpiderControllerProp();
     }
 
-    // Method signature: private void SpiderControllerProp()
     private void SpiderControllerProp() {
         switch (spiderStages) {
         case SpiderStages.WALK:
@@ -37,14 +33,12 @@ public class SpiderController : MonoBehaviour {
         }
     }
 
-    // Method signature: private void Update()
     private void Update() {
         // The stage is pushed to the animator every frame, so stage changes from collisions show
         // up on the next Update.
         SpiderControllerProp();
     }
 
-    // Method signature: private void OnControllerColliderHit(ControllerColliderHit other)
     private void OnControllerColliderHit(ControllerColliderHit other) {
         if (other.collider.tag == "MyPlayer") {
             Debug.Log("hit with player");
@@ -59,7 +53,6 @@ public class SpiderController : MonoBehaviour {
         }
     }
 
-    // Method signature: public IEnumerator DamageHealthBySpider()
     public IEnumerator DamageHealthBySpider() {
         // Health can go below zero; the check before starting this only requires it to be above
         // zero beforehand.

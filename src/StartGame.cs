@@ -7,16 +7,12 @@ using UnityEngine;
 public class StartGame : MonoBehaviour {
     public GameController gameController;
     public Texture2D texStartHover;
-    public StartGame() {
-    }
-    // Method signature: private void OnMouseDown()
     private void OnMouseDown() {
         Debug.Log("start on mouse down");
         guiTexture.texture = texStartHover;
         gameController.StartGame();
     }
 
-    // Method signature: private void Update()
     private void Update() {
         if (Input.touches.Length > 0) {
             for (int i = 0; i < Input.touchCount; i++) {

@@ -11,9 +11,6 @@ public class ZombieController : MonoBehaviour {
     private int lockDamage;
     public int damageValue;
     public ZombieController.ZombieStages zombieStages;
-    public ZombieController() {
-    }
-    // Method signature: private void Start()
     private void Start() {
         // Requires an object named "GameController" with a GameController component in the scene.
         gameController = GameObject.Find("GameController").GetComponent<GameController>();
@@ -22,7 +19,6 @@ public class ZombieController : MonoBehaviour {
         ZombieControllerProp();
     }
 
-    // Method signature: private void ZombieControllerProp()
     private void ZombieControllerProp() {
         switch (zombieStages) {
         case ZombieStages.ATTACK1:
@@ -37,12 +33,10 @@ public class ZombieController : MonoBehaviour {
         }
     }
 
-    // Method signature: private void Update()
     private void Update() {
         ZombieControllerProp();
     }
 
-    // Method signature: private void OnControllerColliderHit(ControllerColliderHit other)
     private void OnControllerColliderHit(ControllerColliderHit other) {
         if (other.collider.tag == "MyPlayer") {
             Debug.Log("hit with player");
@@ -57,7 +51,6 @@ public class ZombieController : MonoBehaviour {
         }
     }
 
-    // Method signature: public IEnumerator DamageHealthBySpider()
     public IEnumerator DamageHealthBySpider() {
         // Health can go below zero; the check before starting this only requires it to be above
         // zero beforehand.
