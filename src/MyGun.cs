@@ -72,7 +72,6 @@ public class MyGun : MonoBehaviour {
 			
 			if(screenRayHit.collider.gameObject.tag=="Spider" || screenRayHit.collider.gameObject.tag=="Zombie"){
 				Debug.Log(screenRayHit.collider.gameObject.tag);
-				Vector3 enemyPos = new Vector3(screenRayHit.transform.position.x, screenRayHit.transform.position.y, screenRayHit.transform.position.z);
 				
 				GameObject goPB = Instantiate(goParticleBlood,screenRayHit.point,screenRayHit.collider.gameObject.transform.rotation) as GameObject;
 				// The blood effect is parented to the enemy, so it is destroyed with it.

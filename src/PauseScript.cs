@@ -59,10 +59,9 @@ public class PauseScript : MonoBehaviour {
 						}
 						else
 						{
-							Texture x = texPlayBtn;
-							goPlayPause.guiTexture.texture = x;
+							goPlayPause.guiTexture.texture = texPlayBtn;
 							// This toggles only if texPlayBtn is assigned.
-							if (x) {
+							if (texPlayBtn) {
 								paused = togglePause();
 							}
 						}

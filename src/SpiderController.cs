@@ -10,7 +10,7 @@ public class SpiderController : MonoBehaviour {
     private GameController gameController;
     private int lockDamage;
     public int damageValue;
-    public SpiderController.SpiderStages spiderStages;
+    public SpiderStages spiderStages;
     private void Start() {
         // Requires an object named "GameController" with a GameController component in the scene.
         gameController = GameObject.Find("GameController").GetComponent<GameController>();

@@ -10,7 +10,7 @@ public class ZombieController : MonoBehaviour {
     private Animator anim;
     private int lockDamage;
     public int damageValue;
-    public ZombieController.ZombieStages zombieStages;
+    public ZombieStages zombieStages;
     private void Start() {
         // Requires an object named "GameController" with a GameController component in the scene.
         gameController = GameObject.Find("GameController").GetComponent<GameController>();
