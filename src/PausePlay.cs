@@ -23,7 +23,7 @@ public class PausePlay : MonoBehaviour {
 				}
 			}
 			GameObject.Find("Btn_PausePlay").GetComponent<UnityEngine.UI.Image>().sprite = spritePause;
-			// This object is active only while paused, which appears to make it the pause overlay.
+			// This object is the pause overlay, active only while paused.
 			this.gameObject.SetActive(false);
 			Time.timeScale = 1;
 			return false;	

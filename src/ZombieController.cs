@@ -44,14 +44,14 @@ public class ZombieController : MonoBehaviour {
             zombieStages = ZombieStages.ATTACK2;
             // lockDamage is never reset here, so each zombie damages the player at most once.
             if (lockDamage == 0 && GameController.myPlayerHealth > 0) {
-                StartCoroutine(DamageHealthBySpider());
+                StartCoroutine(DamageHealthByZombie());
             }
         } else {
             zombieStages = ZombieStages.ATTACK1;
         }
     }
 
-    public IEnumerator DamageHealthBySpider() {
+    public IEnumerator DamageHealthByZombie() {
         // Health can go below zero; the check before starting this only requires it to be above
         // zero beforehand.
         GameController.myPlayerHealth -= damageValue;
